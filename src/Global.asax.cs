@@ -50,6 +50,9 @@ namespace QuareRel
 
 		protected void Application_Error(Object sender, EventArgs e)
 		{
+			//页面代码把Response.Redirect的线程中止包装成异常抛出：重定向已设置，清除错误让它发出
+			if(Response.RedirectLocation!=null)
+				Server.ClearError();
 		}
 
 		protected void Session_End(Object sender, EventArgs e)

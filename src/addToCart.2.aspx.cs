@@ -145,8 +145,8 @@ namespace QuareRel
 			OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access		
 			string SQLstr="select proID,proName,serverType,proPrice,useDate,subMoney from dnsShop where subMoney=@submoney and userID=@userid ";
 			OleDbCommand cmmd= new OleDbCommand(SQLstr,Conn);
-			cmmd.Parameters.Add("@cusID",userid);
 			cmmd.Parameters.Add("@subMoney",false);
+			cmmd.Parameters.Add("@cusID",userid);
 			if (Session["loginName"].ToString()!="")
 			{
 				try
@@ -162,9 +162,6 @@ namespace QuareRel
 						usedate = int.Parse(dr["useDate"].ToString()) ; 
 						submoney = bool.Parse(dr["subMoney"].ToString()) ;
 					}
-					
-					this.dlAddOrder.DataSource= dr;
-					this.dlAddOrder.DataBind();	
 					dr.Close();
 				}
 				catch(Exception ex)
@@ -200,6 +197,7 @@ namespace QuareRel
 		}
 		private void dlAddOrder_ItemCommand(object source, System.Web.UI.WebControls.DataListCommandEventArgs e)
 		{
+			userid = Session["loginName"].ToString() ;
 			GetProInfo(userid);
 			bool state=true;
 			if(e.CommandName=="update")

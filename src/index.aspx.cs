@@ -125,6 +125,7 @@ namespace QuareRel
 		private void InitializeComponent()
 		{    
 			this.btnLogin.Click += new System.Web.UI.ImageClickEventHandler(this.btnLogin_Click);
+			this.btnCancel.Click += new System.Web.UI.ImageClickEventHandler(this.btnCancel_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		#endregion

@@ -81,7 +81,7 @@ namespace QuareRel
 				try
 				{
 					GetusersInfo();//获取用户相关信息
-					Session["usersID"]=name;//初始化session
+					Session["loginName"]=name;//初始化session
 
 					Session["ID"]=id;
 					Label1.Text=name;
@@ -118,7 +118,7 @@ namespace QuareRel
 			OleDbConnection conn=new OleDbConnection(_connStr);
 			OleDbCommand cmd=new OleDbCommand(selectStr,conn);
 			cmd.Parameters.Add("@userID",txtusersName.Text);
-			cmd.Parameters.Add("@userPwd",txtusersPwd.Text);
+			cmd.Parameters.Add("@userPwd",FormsAuthentication.HashPasswordForStoringInConfigFile(txtusersPwd.Text,"MD5"));
 			try 
 			{
 				conn.Open();
@@ -165,8 +165,8 @@ namespace QuareRel
 				{
 					//初始化用户信息
 					id=myReader["ID"].ToString();
-					m_usersID=myReader["usersID"].ToString();
-					m_usersPwd=myReader["usersPwd"].ToString();
+					m_usersID=myReader["userID"].ToString();
+					m_usersPwd=myReader["userPwd"].ToString();
 					m_address=myReader["address"].ToString();
 					m_province=myReader["province"].ToString();
 					m_name=myReader["name"].ToString();
@@ -175,7 +175,7 @@ namespace QuareRel
 					m_qq=myReader["qq"].ToString();
 					m_allMoney=myReader["allMoney"].ToString();
 					m_dlLevel=myReader["dlLevel"].ToString();
-					m_regDate=myReader["reDate"].ToString();
+					m_regDate=myReader["regDate"].ToString();
 
 					return true;
 				}

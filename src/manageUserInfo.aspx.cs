@@ -108,7 +108,7 @@ namespace QuareRel
 
 			OleDbConnection conn=new OleDbConnection(_connStr);
 			OleDbCommand cmd=new OleDbCommand(modStr,conn);
-			cmd.Parameters.Add("@userpwd",txtuserPwd.Text);
+			cmd.Parameters.Add("@userpwd",FormsAuthentication.HashPasswordForStoringInConfigFile(txtuserPwd.Text,"MD5"));
 			cmd.Parameters.Add("@address",txtAddress.Text);
 			cmd.Parameters.Add("@province",cbProvince.Value);
 			cmd.Parameters.Add("@tel",txtTel.Text);

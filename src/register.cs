@@ -164,7 +164,7 @@ namespace QuareRel
 				 
 				Response.Write("<script language='javascript'> alert('注册成功') </script>");
 				
-				 Session["userID"]=txtRegUserName.Text;
+				 Session["loginName"]=txtRegUserName.Text;
 						
 				Response.Redirect("default.aspx");
 						 

@@ -103,7 +103,7 @@ namespace QuareRel.fenvoVik
 			{
 				try
 				{	//保存文件
-					path=this.Server.MapPath("\\quareRel\\zkUpFile").ToString();
+					path=this.Server.MapPath("/quareRel/zkUpFile").ToString();
 					fileName=this.upImgFile.PostedFile.FileName.Trim();
 					type=this.upImgFile.PostedFile.ContentType;
 					fileLength=this.upImgFile.PostedFile.ContentLength;

@@ -50,7 +50,7 @@ namespace QuareRel.fenvoVik
 						cbType.SelectedValue=myReader["dnsType"].ToString();		
 						txtDnsPrice.Text=myReader["dnsPrice"].ToString();
 						txtDnsdesCription.Text=myReader["dnsDescription"].ToString();
-						imageUrl=myReader["dnsDlPrice"].ToString();
+						imageUrl=myReader["dnsImage"].ToString();
 					}
 					imgPostImg.ImageUrl="zkUpFile\\"+imageUrl;
 					txtDlPrice.Enabled=false;
@@ -140,7 +140,7 @@ namespace QuareRel.fenvoVik
 			{
 				try
 				{	//保存文件
-					path=this.Server.MapPath("\\quareRel\\zkUpFile").ToString();
+					path=this.Server.MapPath("/quareRel/zkUpFile").ToString();
 					fileName=this.upImgFile.PostedFile.FileName.Trim();
 					type=this.upImgFile.PostedFile.ContentType;
 					fileLength=this.upImgFile.PostedFile.ContentLength;

@@ -125,12 +125,13 @@ namespace QuareRel.fenvoVik
 				{
 					sb.Append(dgNewList.Items[i].Cells[1].Text.Trim());
 					sb.Append("','");
+					DeleteNews(dgNewList.Items[i].Cells[1].Text.Trim());
 				}
+			}
 				 string strDelete= sb.ToString();
 				 id=sb.ToString();
 			try
 			{
-				 DeleteNews(id);
 					Response.Redirect("adminNewManage.aspx");
 				newBind();
 				}
@@ -138,7 +139,6 @@ namespace QuareRel.fenvoVik
 				{
                     throw new Exception(ex.Message);
 				}
-			}
 			
 		}
 	}

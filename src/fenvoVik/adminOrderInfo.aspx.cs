@@ -49,6 +49,7 @@ namespace QuareRel.fenvoVik
 		/// </summary>
 		private void InitializeComponent()
 		{    
+			this.dlOrderList.ItemCommand += new System.Web.UI.WebControls.DataListCommandEventHandler(this.dlOrderList_ItemCommand);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		//功能：根据用户号id绑定订单页面

@@ -48,6 +48,9 @@ namespace QuareRel.fenvoVik
 		/// </summary>
 		private void InitializeComponent()
 		{    
+			this.btnQueery.Click += new System.EventHandler(this.btnQueery_Click);
+			this.btnImportMoney.Click += new System.EventHandler(this.btnImportMoney_Click);
+			this.cbType.SelectedIndexChanged += new System.EventHandler(this.cbType_SelectedIndexChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 
@@ -121,14 +124,14 @@ namespace QuareRel.fenvoVik
 				OleDbConnection objConn=new OleDbConnection(connStr);
 				OleDbCommand cmd=new OleDbCommand(sql,objConn);
 				cmd.Parameters.Add("@money",money);
-				cmd.Parameters.Add("@userid",txtUserID.Text);
+				cmd.Parameters.Add("@userid",lbUserName.Text);
 				try
 				{
 					objConn.Open();
 					cmd.ExecuteNonQuery();
 					Label1.Text=money.ToString();
 					Response.Write("<script lagauage='javascript'> alert('更改完毕，请确认')</script>");
-					GetMoney(txtUserID.Text);
+					GetMoney(lbUserName.Text);
 
 				}
 				catch(Exception err)

@@ -60,6 +60,7 @@ namespace QuareRel.fenvoVik
 					if(Request.QueryString["type"]=="域名注册")
 					{
 						Panel1.Visible=true;
+						BindDns(proid);
 					}
 				}
 			}
@@ -101,6 +102,7 @@ namespace QuareRel.fenvoVik
 				{
 					lbOrderID.Text=objReader["orderID"].ToString();
 					lbproName.Text=objReader["proName"].ToString();
+					proid=objReader["proID"].ToString();
 					lbUserID.Text=objReader["cusID"].ToString();
 					lbDnsName.Text=objReader["proName"].ToString();
 					lbMoney.Text=objReader["proMoney"].ToString();

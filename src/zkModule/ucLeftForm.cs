@@ -171,6 +171,7 @@ namespace QuareRel.zkModule
 		private void InitializeComponent()
 		{    
 			this.txtLogin.Click += new System.Web.UI.ImageClickEventHandler(this.txtLogin_Click);
+			this.btnCancel.Click += new System.Web.UI.ImageClickEventHandler(this.btnCancel_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		#endregion

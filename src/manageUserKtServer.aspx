@@ -1,0 +1,15 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="QuareRel.manageUserKtServer" %>
+<html>
+<head><meta charset="utf-8"><title>已开通服务</title></head>
+<body>
+<form runat="server">
+<uc:top runat="server" />
+<uc:left id="left" runat="server" />
+<h3>已开通服务</h3>
+<asp:DataList id="dlOrderList" runat="server">
+	<ItemTemplate><%# DataBinder.Eval(Container.DataItem, "proID") %> <%# DataBinder.Eval(Container.DataItem, "proName") %> <%# DataBinder.Eval(Container.DataItem, "serverType") %> ￥<%# DataBinder.Eval(Container.DataItem, "proPrice") %> <%# DataBinder.Eval(Container.DataItem, "useDate") %>年</ItemTemplate>
+</asp:DataList>
+<uc:foot runat="server" />
+</form>
+</body>
+</html>

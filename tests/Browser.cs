@@ -67,13 +67,15 @@ public class Browser
 	public string Click(string button) => Post((button, "x"));
 	public string ClickImage(string button) => Post((button + ".x", "1"), (button + ".y", "1"));
 
-	// the LinkButton with this caption that comes first after the text
-	public string Command(string after, string caption)
+	// the LinkButton with this caption that comes first after the text, posting the fields given too
+	public string Command(string after, string caption, params (string name, string value)[] changes)
 	{
 		var link = new Regex(@"__doPostBack\(&#39;([^&]+)&#39;,&#39;&#39;\)"">" + Regex.Escape(caption) + "<");
-		var match = link.Match(Html, Html.IndexOf(after, StringComparison.Ordinal));
+		int start = Html.IndexOf(after, StringComparison.Ordinal);
+		Assert.True(start >= 0, "no " + after);
+		var match = link.Match(Html, start);
 		Assert.True(match.Success, "no " + caption + " after " + after);
-		return Post(("__EVENTTARGET", match.Groups[1].Value), ("__EVENTARGUMENT", ""));
+		return Post(changes.Append(("__EVENTTARGET", match.Groups[1].Value)).ToArray());
 	}
 
 	// posts the form as multipart/form-data, with a file in the file field

@@ -88,6 +88,7 @@ public class AdminTests
 		var admin = Browser.Admin();
 		admin.Get("fenvoVik/adminDomain.aspx");
 		admin.Upload("upImgFile", "notes.txt", "text/plain", Encoding.UTF8.GetBytes("text"), ("btnUpLoad", "x"));
+		Assert.Contains("alert('不是图型文件')", admin.Html);
 		Assert.DoesNotContain("src=\"notes.txt\"", admin.Html);
 		Assert.Equal(HttpStatusCode.NotFound, admin.Status("zkUpFile/notes.txt"));
 	}
@@ -96,10 +97,12 @@ public class AdminTests
 	public void AProductIsEdited()
 	{
 		var admin = Browser.Admin();
-		var id = AddProduct(admin, "P" + Guid.NewGuid().ToString("N")[..8]);
+		var name = "P" + Guid.NewGuid().ToString("N")[..8];
+		var id = AddProduct(admin, name);
 		admin.Get("fenvoVik/adminDomainEdit.aspx?ID=" + id);
-		Assert.Contains("zkUpFile", admin.Html);
+		Assert.Contains("src=\"zkUpFile\\" + name + ".png\"", admin.Html);
 		admin.Post(("txtProName", "改名" + id), ("cbType", "企业邮局"), ("txtDnsPrice", "777"), ("btnModDomain", "x"));
+		Assert.Contains("alert('修改成功')", admin.Html);
 		admin.Get("detail.aspx?proid=" + id);
 		Assert.Contains("名称： 改名" + id + " 类型： 企业邮局 价格： 777", admin.Text);
 	}

@@ -98,6 +98,9 @@ public class CustomerPagesTests
 	[InlineData("manageUserBank.aspx")]
 	[InlineData("manageUserInfo.aspx")]
 	[InlineData("manageUserProblem.aspx")]
+	[InlineData("hostShop.aspx?hostid=3&type=虚拟主机")]
+	[InlineData("addToCart.aspx")]
+	[InlineData("dealCart.aspx")]
 	public void AGuestIsSentToLogIn(string page)
 	{
 		var browser = new Browser();

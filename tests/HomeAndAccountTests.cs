@@ -12,6 +12,7 @@ public class HomeAndAccountTests
 		Assert.Contains("href='newDetail.aspx?newid=2'", browser.Html);
 		Assert.Contains("商务型虚拟主机", browser.Text);
 		Assert.Contains("href='detail.aspx?proid=4'", browser.Html);
+		Assert.DoesNotContain("网址导航推广", browser.Text); // the eighth product: seven are listed
 		// recommended products are those with tj set: .cn is not one of them
 		var recommended = browser.Html.Substring(browser.Html.IndexOf("id=\"dlHostList\""));
 		Assert.DoesNotContain(".cn 国内域名", recommended.Substring(0, recommended.IndexOf("</table>")));

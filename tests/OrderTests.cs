@@ -95,17 +95,6 @@ public class OrderTests
 		Assert.DoesNotContain("经济型虚拟主机", browser.Text);
 	}
 
-	[Theory]
-	[InlineData("hostShop.aspx?hostid=3&type=虚拟主机")]
-	[InlineData("addToCart.aspx")]
-	[InlineData("dealCart.aspx")]
-	public void AGuestIsSentToLogIn(string page)
-	{
-		var browser = new Browser();
-		browser.Get(page);
-		Assert.EndsWith("/loginIn.aspx", browser.Url.AbsolutePath);
-	}
-
 	[Fact]
 	public void DomainOrderPageShowsTheErrorItCatches()
 	{

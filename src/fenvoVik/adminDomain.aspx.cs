@@ -139,6 +139,7 @@ namespace QuareRel.fenvoVik
 			string tmp="<script language='javascript'>";
 			tmp+=" alert('"+err+"')";
 			tmp+="</script>";
+			Response.Write(tmp);
 		}
 		
 		private void clearTextBox()

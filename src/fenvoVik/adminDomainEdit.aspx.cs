@@ -125,6 +125,7 @@ namespace QuareRel.fenvoVik
 			string tmp="<script language='javascript'>";
 			tmp+=" alert('"+err+"')";
 			tmp+="</script>";
+			Response.Write(tmp);
 		}
 
 		private void btnUpLoad_Click(object sender, System.EventArgs e)

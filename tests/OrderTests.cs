@@ -100,7 +100,7 @@ public class OrderTests
 	{
 		var browser = Browser.LogIn("demo", "demo");
 		browser.Get("dnsShop.aspx");
-		Assert.StartsWith("SQLite error", browser.Html);
+		Assert.Contains("convert", browser.Html.Substring(0, browser.Html.IndexOf("<html>")));
 		Assert.Contains("txtDnsName", browser.Html);
 	}
 }

@@ -27,7 +27,7 @@ db:
 run: all
 	./serve.sh 8080 9000
 
-test: all db
+test: $(DLL) src/zkUpFile db
 	dotnet build tests -nologo -v q
 	./serve.sh 8081 9001 dotnet test tests --no-build -nologo
 

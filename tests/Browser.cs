@@ -33,7 +33,7 @@ public class Browser
 	{
 		var browser = new Browser();
 		browser.Get("index.aspx");
-		browser.Post(("txtUserName", name), ("txtPassword", password), ("btnLogin.x", "1"), ("btnLogin.y", "1"));
+		browser.ClickImage("btnLogin", ("txtUserName", name), ("txtPassword", password));
 		return browser;
 	}
 
@@ -55,17 +55,12 @@ public class Browser
 	public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, new Uri(Root, path)));
 
 	// posts the form as it stands, with the fields given changed or added
-	public string Post(params (string name, string value)[] changes)
-	{
-		var fields = Fields();
-		foreach (var (name, value) in changes) fields[name] = value;
-		var request = new HttpRequestMessage(HttpMethod.Post, Action());
-		request.Content = new FormUrlEncodedContent(fields);
-		return Send(request);
-	}
+	public string Post(params (string name, string value)[] changes) =>
+		Send(new HttpRequestMessage(HttpMethod.Post, Action()) { Content = new FormUrlEncodedContent(Fields(changes)) });
 
 	public string Click(string button) => Post((button, "x"));
-	public string ClickImage(string button) => Post((button + ".x", "1"), (button + ".y", "1"));
+	public string ClickImage(string button, params (string name, string value)[] changes) =>
+		Post(changes.Append((button + ".x", "1")).Append((button + ".y", "1")).ToArray());
 
 	// the LinkButton with this caption that comes first after the text, posting the fields given too
 	public string Command(string after, string caption, params (string name, string value)[] changes)
@@ -81,10 +76,8 @@ public class Browser
 	// posts the form as multipart/form-data, with a file in the file field
 	public string Upload(string field, string fileName, string contentType, byte[] data, params (string name, string value)[] changes)
 	{
-		var fields = Fields();
-		foreach (var (name, value) in changes) fields[name] = value;
 		var content = new MultipartFormDataContent();
-		foreach (var pair in fields) content.Add(new StringContent(pair.Value, Encoding.UTF8), pair.Key);
+		foreach (var pair in Fields(changes)) content.Add(new StringContent(pair.Value, Encoding.UTF8), pair.Key);
 		var file = new ByteArrayContent(data);
 		file.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(contentType);
 		content.Add(file, field, fileName);
@@ -100,7 +93,8 @@ public class Browser
 		return input.Success ? Attribute(input.Value, "value") ?? "" : null;
 	}
 
-	Dictionary<string, string> Fields()
+	// the fields a browser would post from the form as it stands, with the changes made
+	Dictionary<string, string> Fields((string name, string value)[] changes)
 	{
 		var fields = new Dictionary<string, string>();
 		foreach (Match input in Regex.Matches(Html, "<input[^>]*>"))
@@ -117,6 +111,7 @@ public class Browser
 			if (!option.Success) option = Regex.Match(select.Groups[2].Value, "<option[^>]*>");
 			if (option.Success) fields[WebUtility.HtmlDecode(select.Groups[1].Value)] = Attribute(option.Value, "value") ?? "";
 		}
+		foreach (var (name, value) in changes) fields[name] = value;
 		return fields;
 	}
 

@@ -70,7 +70,7 @@ public class HomeAndAccountTests
 	{
 		var browser = new Browser();
 		browser.Get("detail.aspx?proid=1");
-		browser.Post(("left$txtUserName", "demo"), ("left$txtUserPwd", "demo"), ("left$txtLogin.x", "1"), ("left$txtLogin.y", "1"));
+		browser.ClickImage("left$txtLogin", ("left$txtUserName", "demo"), ("left$txtUserPwd", "demo"));
 		Assert.EndsWith("/userCenter.aspx", browser.Url.AbsolutePath);
 		Assert.Contains("用户名： demo", browser.Text);
 		Assert.Contains("余额： ", browser.Text);
@@ -87,7 +87,7 @@ public class HomeAndAccountTests
 		home.Post(("txtusersName", "demo"), ("txtusersPwd", "wrong"), ("btnLogin", "x"));
 		Assert.Contains("alert('用户名或者密码错误')", home.Html);
 
-		home.Post(("left$txtUserName", "demo"), ("left$txtUserPwd", "wrong"), ("left$txtLogin.x", "1"), ("left$txtLogin.y", "1"));
+		home.ClickImage("left$txtLogin", ("left$txtUserName", "demo"), ("left$txtUserPwd", "wrong"));
 		home.Get("userCenter.aspx");
 		Assert.DoesNotContain("用户名： demo", home.Text);
 	}
@@ -97,9 +97,9 @@ public class HomeAndAccountTests
 	{
 		var browser = new Browser();
 		browser.Get("index.aspx");
-		browser.Post(("txtUserName", "demo"), ("left$txtUserName", "demo"), ("btnCancel.x", "1"), ("btnCancel.y", "1"));
+		browser.ClickImage("btnCancel", ("txtUserName", "demo"), ("left$txtUserName", "demo"));
 		Assert.Equal("", browser.Value("txtUserName"));
-		browser.Post(("left$txtUserName", "demo"), ("left$btnCancel.x", "1"), ("left$btnCancel.y", "1"));
+		browser.ClickImage("left$btnCancel", ("left$txtUserName", "demo"));
 		Assert.Equal("", browser.Value("left$txtUserName"));
 	}
 }

@@ -155,6 +155,7 @@ namespace QuareRel
 					OleDbDataReader dr= cmmd.ExecuteReader();
 					while(dr.Read())
 					{
+						if(dr["proID"].ToString()!=proid) continue;
 						proid = dr["proID"].ToString() ; 
 						proname = dr["proName"].ToString() ; 
 						servertype = dr["serverType"].ToString() ;
@@ -198,13 +199,12 @@ namespace QuareRel
 		private void dlAddOrder_ItemCommand(object source, System.Web.UI.WebControls.DataListCommandEventArgs e)
 		{
 			userid = Session["loginName"].ToString() ;
-			GetProInfo(userid);
 			bool state=true;
 			if(e.CommandName=="update")
 			{
-				string proid="";
 				dlAddOrder.SelectedIndex=e.Item.ItemIndex;
 				proid= dlAddOrder.DataKeys[e.Item.ItemIndex].ToString();
+				GetProInfo(userid);
 				string SQLstr="update dnsShop set subMoney=@subMoney where proID=@proid";
 				OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access
 				OleDbCommand cmmd= new OleDbCommand(SQLstr,Conn);
@@ -260,6 +260,7 @@ namespace QuareRel
 		{
 			int orderid=0;
 			orderid=CreateOrderID();
+			buytime=System.DateTime.Now.ToShortDateString();
 			string SQLstr="insert into orderShop(orderID,cusID,proID,proName,serverType,useDate,proPrice,buyTime,cusMoney,subMoney,proCount) values(@orderID,@cusID,@proID,@proName,@serverType,@useDate,@proPrice,@buyTime,@cusMoney,@subMoney,@proCount)";
 			OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access		
 			OleDbCommand cmmd= new OleDbCommand(SQLstr,Conn);

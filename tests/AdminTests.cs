@@ -93,18 +93,26 @@ public class AdminTests
 		Assert.Equal(HttpStatusCode.NotFound, admin.Status("zkUpFile/notes.txt"));
 	}
 
+	static void ImageShowsOnDetail(Browser admin, string id, string name)
+	{
+		admin.Get("detail.aspx?proid=" + id);
+		Assert.Contains("src=\"zkUpFile\\" + name + ".png\"", admin.Html);
+		Assert.Equal(HttpStatusCode.OK, admin.Status("zkUpFile/" + name + ".png"));
+	}
+
 	[Fact]
-	public void AProductIsEdited()
+	public void AProductIsEditedAndKeepsItsImage()
 	{
 		var admin = Browser.Admin();
 		var name = "P" + Guid.NewGuid().ToString("N")[..8];
 		var id = AddProduct(admin, name);
+		ImageShowsOnDetail(admin, id, name);
 		admin.Get("fenvoVik/adminDomainEdit.aspx?ID=" + id);
-		Assert.Contains("src=\"zkUpFile\\" + name + ".png\"", admin.Html);
 		admin.Post(("txtProName", "改名" + id), ("cbType", "企业邮局"), ("txtDnsPrice", "777"), ("btnModDomain", "x"));
 		Assert.Contains("alert('修改成功')", admin.Html);
 		admin.Get("detail.aspx?proid=" + id);
 		Assert.Contains("名称： 改名" + id + " 类型： 企业邮局 价格： 777", admin.Text);
+		ImageShowsOnDetail(admin, id, name);
 	}
 
 	[Fact]

@@ -38,20 +38,25 @@ public class OrderTests
 	}
 
 	[Fact]
-	public void PayingOnDealCartMarksTheItemPaidAndWritesAnOrder()
+	public void PayingOnDealCartMarksTheClickedItemPaidAndWritesItsOrder()
 	{
 		var browser = CustomerWithCart(out var name);
 		browser.Click("btnSeil");
 		Assert.EndsWith("/dealCart.aspx", browser.Url.AbsolutePath);
-		browser.Command("企业邮局 20 用户", "付款");
+		browser.Command("经济型虚拟主机", "付款");
 		Assert.EndsWith("/buyProduct.aspx", browser.Url.AbsolutePath);
 		browser.Get("manageUserMoney.aspx");
-		Assert.Contains("6 企业邮局 20 用户 企业邮局 ￥1500", browser.Text);
+		Assert.Contains("3 经济型虚拟主机 虚拟主机 ￥300", browser.Text);
 		browser.Get("addToCart.aspx");
-		Assert.Contains("未付款合计： 1100", browser.Text);
+		Assert.Contains("未付款合计： 2300", browser.Text);
 		var admin = Browser.Admin();
 		admin.Get("fenvoVik/adminOrderInfo.aspx?userid=" + name);
-		Assert.Contains("会员 " + name + " 企业邮局 20 用户 ￥1500", admin.Text);
+		var orderId = System.Text.RegularExpressions.Regex.Match(admin.Text, "订单号 (\\d+) 会员 " + name + " 经济型虚拟主机 ￥300").Groups[1].Value;
+		Assert.NotEqual("", orderId);
+		Assert.DoesNotContain("企业邮局", admin.Text);
+		admin.Get("fenvoVik/orderDetail.aspx?orderid=" + orderId + "&type=虚拟主机");
+		Assert.Contains("产品： 经济型虚拟主机 会员： " + name, admin.Text);
+		Assert.Contains("下单时间： " + DateTime.Now.ToString("d", System.Globalization.CultureInfo.InvariantCulture), admin.Text);
 	}
 
 	[Fact]

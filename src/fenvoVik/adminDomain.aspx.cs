@@ -124,7 +124,7 @@ namespace QuareRel.fenvoVik
 					this.ViewState["postFileName"]=	fileName;
 					//上传主文件
 					upImgFile.PostedFile.SaveAs(path+"\\"+fileName);
-					imgPostImg.ImageUrl=fileName;  
+					imgPostImg.ImageUrl="zkUpFile\\"+fileName;  
 					ShowErrMsg("上传成功");				
 				}
 				catch(Exception ex )

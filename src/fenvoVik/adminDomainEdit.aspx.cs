@@ -52,7 +52,7 @@ namespace QuareRel.fenvoVik
 						txtDnsdesCription.Text=myReader["dnsDescription"].ToString();
 						imageUrl=myReader["dnsImage"].ToString();
 					}
-					imgPostImg.ImageUrl="zkUpFile\\"+imageUrl;
+					imgPostImg.ImageUrl=imageUrl;
 					txtDlPrice.Enabled=false;
 		
 				}

@@ -156,7 +156,6 @@ namespace QuareRel
 					while(dr.Read())
 					{
 						if(dr["proID"].ToString()!=proid) continue;
-						proid = dr["proID"].ToString() ; 
 						proname = dr["proName"].ToString() ; 
 						servertype = dr["serverType"].ToString() ;
 						proprice = int.Parse(dr["proPrice"].ToString()) ;

@@ -82,6 +82,10 @@ namespace QuareRel
 				{
 					throw new Exception(ex.Message);
 				}
+				finally
+				{
+					Conn.Close();
+				}
 			}
 		}
 
@@ -143,7 +147,7 @@ namespace QuareRel
 		private void GetProInfo(string userid)
 		{
 			OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access		
-			string SQLstr="select proID,proName,serverType,proPrice,useDate,subMoney from dnsShop where subMoney=@submoney and userID=@userid ";
+			string SQLstr="select proID,proName,serverType,proPrice,useDate,subMoney,proCount from dnsShop where subMoney=@submoney and userID=@userid ";
 			OleDbCommand cmmd= new OleDbCommand(SQLstr,Conn);
 			cmmd.Parameters.Add("@subMoney",false);
 			cmmd.Parameters.Add("@cusID",userid);
@@ -161,12 +165,17 @@ namespace QuareRel
 						proprice = int.Parse(dr["proPrice"].ToString()) ;
 						usedate = int.Parse(dr["useDate"].ToString()) ; 
 						submoney = bool.Parse(dr["subMoney"].ToString()) ;
+						procount = int.Parse(dr["proCount"].ToString()) ;
 					}
 					dr.Close();
 				}
 				catch(Exception ex)
 				{
 					throw new Exception(ex.Message);
+				}
+				finally
+				{
+					Conn.Close();
 				}
 			}
 		}
@@ -204,15 +213,17 @@ namespace QuareRel
 				dlAddOrder.SelectedIndex=e.Item.ItemIndex;
 				proid= dlAddOrder.DataKeys[e.Item.ItemIndex].ToString();
 				GetProInfo(userid);
-				string SQLstr="update dnsShop set subMoney=@subMoney where proID=@proid";
+				string SQLstr="update dnsShop set subMoney=@subMoney where proID=@proid and cusID=@cusID";
 				OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access
 				OleDbCommand cmmd= new OleDbCommand(SQLstr,Conn);
 				cmmd.Parameters.Add("@subMoney",state);
 				cmmd.Parameters.Add("@proid",proid);
+				cmmd.Parameters.Add("@cusID",userid);
 				try
 				{
 					Conn.Open();
 					cmmd.ExecuteNonQuery();
+					submoney=state;//该项已付款
 					AddToOrder();
 					Response.Write("<script language='javascript'> alert('确认购买')</script>");  
 					CartListBind(userid);
@@ -231,7 +242,7 @@ namespace QuareRel
 		private int CreateOrderID()
 		{
 			int orderID=0;
-			string SQLstr="select Max(ID) from orderShop";
+			string SQLstr="select Max(orderID) from orderShop";
 			OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access
 			OleDbCommand cmmd= new OleDbCommand(SQLstr,Conn);
 			try
@@ -240,7 +251,8 @@ namespace QuareRel
 				OleDbDataReader dr= cmmd.ExecuteReader();
 				while(dr.Read())
 				{
-					orderID=int.Parse(dr[0].ToString());
+					if(dr[0]!=DBNull.Value)
+						orderID=int.Parse(dr[0].ToString());
 
 				}
 				dr.Close();
@@ -253,7 +265,7 @@ namespace QuareRel
 			{
 				Conn.Close();
 			}
-			return orderID;
+			return orderID+1;//新订单号接在最大的订单号之后
 		}
 		private void AddToOrder()
 		{

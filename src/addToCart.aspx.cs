@@ -9,7 +9,7 @@ namespace QuareRel
 	public class addToCart : System.Web.UI.Page
 	{		
 		protected System.Web.UI.WebControls.HyperLink lkReturn;
-		static string userid;
+		string userid;
 		protected System.Web.UI.WebControls.DataList dlCartList;
 		protected System.Web.UI.WebControls.Label lbAllSeilMoney;
 		protected System.Web.UI.WebControls.Button btnBuy;
@@ -56,6 +56,10 @@ namespace QuareRel
 				catch(Exception err)
 				{
 					throw new Exception(err.Message);
+				}
+				finally
+				{
+					objConn.Close();
 				}
 			}
 		}
@@ -135,10 +139,12 @@ namespace QuareRel
 
 				string proid=dlCartList.DataKeys[e.Item.ItemIndex].ToString();
 
-				string sql="delete * from dnsShop where proid=@proid";
+				string sql="delete * from dnsShop where proid=@proid and cusID=@cusID and subMoney=@submoney";
 				OleDbConnection objConn=new OleDbConnection(connStr);
 				OleDbCommand cmd=new OleDbCommand(sql,objConn);
 				cmd.Parameters.Add("@proid",proid);
+				cmd.Parameters.Add("@cusID",userid);
+				cmd.Parameters.Add("@submoney",false);
 				try
 				{
 					objConn.Open();

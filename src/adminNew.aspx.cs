@@ -21,7 +21,8 @@ namespace QuareRel
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-		
+		  if(Session["admin"].ToString()=="")
+			  Response.Redirect("../adminDefault.aspx");
 		  if(!this.Page.IsPostBack)
 		  {
 		     cbNewType.Items.Add("站内新闻");

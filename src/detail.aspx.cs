@@ -30,7 +30,7 @@ namespace QuareRel
 			// 在此处放置用户代码以初始化页面
 			if(!this.IsPostBack)
 			{	
-				proid=Request.QueryString["proid"].ToString() ;
+				proid=Request.QueryString["proid"];
 				GetProInfo(proid);
 			}
 		}
@@ -75,9 +75,10 @@ namespace QuareRel
 					foreach( string s in strArray)
 					{
 						Response.Write("<li>"+s);
+						lbAdd=new Label();
 						lbAdd.Text="<li>"+s;
 						this.PlaceHolder1.Controls.Add(lbAdd);
-						lbMemo.Text="<li>";
+						lbMemo.Text+="<li>";
 						 lbMemo.Text+=s;
 					}
 

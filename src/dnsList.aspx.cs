@@ -26,8 +26,10 @@ namespace QuareRel
 		{
 			try
 			{
-				dgDomain.DataSource= GetdnsInfo();
+				OleDbDataReader dr=GetdnsInfo();
+				dgDomain.DataSource=dr;
 				dgDomain.DataBind();
+				dr.Close();//关闭读取器，同时关闭其连接
 			}
 			catch(Exception ex)
 			{
@@ -45,7 +47,7 @@ namespace QuareRel
 				OleDbCommand cmmd=new OleDbCommand(sqlStr,conn);
 				cmmd.Parameters.Add("@dnsTypeName","域名注册");
 				conn.Open();
-				OleDbDataReader dr=cmmd.ExecuteReader();
+				OleDbDataReader dr=cmmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
 				return dr;
 			}
 			catch(Exception ex)

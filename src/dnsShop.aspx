@@ -8,7 +8,7 @@
 <h3>域名注册</h3>
 会员：<asp:Label id="Label1" runat="server" /><br>
 <asp:Label id="Label2" runat="server" Text="域名类型：" />
-<asp:DropDownList id="cbDnsType" runat="server" DataTextField="dnsName" DataValueField="dnsName" />
+<asp:DropDownList id="cbDnsType" runat="server" AutoPostBack="true" DataTextField="dnsName" DataValueField="dnsName" />
 <asp:Label id="Label3" runat="server" Text="价格：" /><asp:Label id="lbDnsPrice" runat="server" /><br>
 域名：<asp:TextBox id="txtDnsName" runat="server" /><br>
 年限：<asp:DropDownList id="cbUseYears" runat="server">

@@ -18,10 +18,10 @@ namespace QuareRel
 		protected System.Web.UI.WebControls.Label Label1;
 		protected System.Web.UI.WebControls.Label Label2;
 		string connStr=@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+System.Web.HttpContext.Current.Server.MapPath(System.Configuration.ConfigurationSettings.AppSettings["zkData1"]);
-		private static string userID="",email="",name="";
-		private static string proID = "",proName="" ;
-		private static int id,proPrice;
-		private static string serverType;
+		private string userID="",email="",name="";
+		private string proID = "",proName="" ;
+		private int id,proPrice;
+		private string serverType;
 		protected System.Web.UI.WebControls.HyperLink HyperLink1;
 		protected System.Web.UI.WebControls.ImageButton txtAddToCart;
 		protected System.Web.UI.WebControls.RegularExpressionValidator RegularExpressionValidator1;
@@ -75,13 +75,14 @@ namespace QuareRel
 		private void InitializeComponent()
 		{    
 			this.txtAddToCart.Click += new System.Web.UI.ImageClickEventHandler(this.txtAddToCart_Click);
+			this.cbDnsType.SelectedIndexChanged += new System.EventHandler(this.cbDnsType_SelectedIndexChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
 		#endregion
 		private void bindDnsName()
 		{
-			string sqlstr="select convert(dnsName,dnsPrice)+convert(dnsName,dnsPrice) from dnsInfo where dnsTyp=@dnsType";
+			string sqlstr="select dnsName from dnsInfo where dnsType=@dnsType";
 			OleDbConnection conn=new OleDbConnection(connStr);
 			OleDbCommand cmmd=new OleDbCommand(sqlstr,conn);
 			cmmd.Parameters.Add("@dnstype","域名注册");
@@ -135,6 +136,7 @@ namespace QuareRel
 		private void txtAddToCart_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			getUserInfo();
+			cbDnsType_SelectedIndexChanged(sender,e);//取所选域名类型的编号、价格和类型
 			proID="dns"+proID+"1000";
 			string SQLstr="insert into dnsShop(proID,proName,dnsName,proCount,proPrice,serverType,useDate,cusID,cusName,cusContry,cusEmail) values(@proID,@proName,@dnsName,@proCount,@proPrice,@serverType,@useDate,@cusID,@cusName,@cusContry,@cusEmail)";
 			OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access		

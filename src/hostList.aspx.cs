@@ -31,8 +31,10 @@ namespace QuareRel
 		{
 			try
 			{
-				dgDomain.DataSource=GetHostInfo();//查询所有类型是虚拟主机的域名
+				OleDbDataReader dr=GetHostInfo();//查询所有类型是虚拟主机的域名
+				dgDomain.DataSource=dr;
 				dgDomain.DataBind();
+				dr.Close();//关闭读取器，同时关闭其连接
 			}
 			catch(Exception E)
 			{

@@ -42,8 +42,8 @@ namespace QuareRel
 					userid=Session["loginName"].ToString();
 					
 					GetUserInfo();//绑定用户信息
-					hostid=Request.QueryString["hostid"].ToString();//接收HOST ID
-					type=Request.QueryString["type"].ToString();//初始化类型
+					hostid=Request.QueryString["hostid"];//接收HOST ID
+					type=Request.QueryString["type"];//初始化类型
 					GetHostInfo(hostid,type);//绑定域名商品信息
 					return;
 				

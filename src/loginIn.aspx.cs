@@ -138,6 +138,10 @@ namespace QuareRel
 			{
 				throw new Exception(E.Message);
 			}
+			finally
+			{
+				conn.Close();
+			}
 		}
 
 

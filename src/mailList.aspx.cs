@@ -36,8 +36,10 @@ namespace QuareRel
 		{
 			try
 			{
-				dgMailList.DataSource=GetMailInfo();
+				OleDbDataReader dr=GetMailInfo();
+				dgMailList.DataSource=dr;
 				dgMailList.DataBind();
+				dr.Close();//关闭读取器，同时关闭其连接
 			}
 			catch(Exception E)
 			{

@@ -41,8 +41,8 @@ namespace QuareRel
 			if(Session["loginName"].ToString()!="")
 			{
 				userid=Session["loginName"].ToString();
-				mailid=Request.QueryString["mailid"].ToString();
-				type=Request.QueryString["type"].ToString();
+				mailid=Request.QueryString["mailid"];
+				type=Request.QueryString["type"];
 
 				GetMailInfo(mailid,type);
 				return;

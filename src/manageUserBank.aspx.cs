@@ -100,7 +100,12 @@ namespace QuareRel
 		{
 			userid=Convert.ToString(Session["loginName"]);
 			string insertStr="insert into bank(userID,cName,email,inMoney,sendType,sendDate) values(@userID,@cName,@email,@inMoney,@sendType,@sendDate)";
-			int inMoney=int.Parse(txtMoney.Text);
+			int inMoney;
+			if(!int.TryParse(txtMoney.Text,out inMoney))
+			{
+				Response.Write("<script language='javascript'> alert('请输入正确的金额') </script>");
+				return;
+			}
 			OleDbConnection conn=new OleDbConnection(_connStr);
 			OleDbCommand cmd=new OleDbCommand(insertStr,conn);
 			cmd.Parameters.Add("@userID",userid);

@@ -40,7 +40,8 @@ namespace QuareRel
 			if(Session["loginName"].ToString()!="")
 			{
 				userid=Session["loginName"].ToString();
-				GetUserInfo(userid);//初始化信息
+				if(!Page.IsPostBack)
+					GetUserInfo(userid);//初始化信息
 				return;
 			}
 			else
@@ -104,7 +105,7 @@ namespace QuareRel
 		//处理用户资料修改的确认按钮
 		private void btnModUserInfo_Click(object sender, System.EventArgs e)
 		{
-			string modStr="update users set userPwd=@userpwd,address=@address,Province=@province,tel=@tel,qq=@qq where userID=@userid";
+			string modStr="update users set userPwd=@userpwd,address=@address,Province=@province,tel=@tel,qq=@qq,email=@email where userID=@userid";
 
 			OleDbConnection conn=new OleDbConnection(_connStr);
 			OleDbCommand cmd=new OleDbCommand(modStr,conn);
@@ -113,6 +114,7 @@ namespace QuareRel
 			cmd.Parameters.Add("@province",cbProvince.Value);
 			cmd.Parameters.Add("@tel",txtTel.Text);
 			cmd.Parameters.Add("@qq",txtQq.Text);
+			cmd.Parameters.Add("@email",txtEmail.Text);
 			cmd.Parameters.Add("@userID",Session["loginName"].ToString());
 
 			try

@@ -77,6 +77,10 @@ namespace QuareRel
 				{
 					throw new Exception(E.Message);
 				}
+				finally
+				{
+					conn.Close();
+				}
 			}
 		}
 

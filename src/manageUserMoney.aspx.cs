@@ -62,6 +62,10 @@ namespace QuareRel
 				{
 					throw new Exception(E.Message);
 				}
+				finally
+				{
+					conn.Close();
+				}
 			}
 		}
 		#region Web 窗体设计器生成的代码

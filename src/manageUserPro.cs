@@ -203,18 +203,24 @@ namespace QuareRel
             dlOrderList.SelectedIndex=e.Item.ItemIndex;
              proid=this.dlOrderList.DataKeys [e.Item.ItemIndex].ToString();
                  
-             string testSql="update dnsShop set subMoney=@submoney where proID=@proid";
+             string testSql="update dnsShop set subMoney=@submoney where proID=@proid and cusID=@cusID";
               OleDbConnection myConnection=new OleDbConnection(connStr);
               OleDbCommand myCommand =new OleDbCommand(testSql,myConnection);
              
                 myCommand.Parameters.Add("@submoney",submoney);
                 myCommand.Parameters.Add("@proid",proid);
+                myCommand.Parameters.Add("@cusID",userid);
          
                 if(allMoney>=GetProPrice(proid))
                 { 
                     try
                {
                          myConnection.Open();
+                         myCommand.ExecuteNonQuery();
+                         //从余额中扣除产品价格
+                         myCommand=new OleDbCommand("update users set allMoney=@allMoney where userID=@userid",myConnection);
+                         myCommand.Parameters.Add("@allMoney",allMoney-proMoney);
+                         myCommand.Parameters.Add("@userid",userid);
                          myCommand.ExecuteNonQuery();
                          Response.Write("<script language='javascript'> alert('确认购买')</script>");
                          CartListBind(userid);

@@ -32,7 +32,7 @@ namespace QuareRel
 			// 在此处放置用户代码以初始化页面
 			if(!this.Page.IsPostBack)
 			{
-				newid=Request.QueryString["newid"].ToString();
+				newid=Request.QueryString["newid"];
 
 				bindNews(newid);
 				bindNewsList();

@@ -92,7 +92,7 @@ namespace QuareRel
 
 			OleDbConnection myConnection=new OleDbConnection(connStr);
 			OleDbCommand myCommand=new OleDbCommand(testSql,myConnection);
-			myCommand.Parameters.Add("@userID",txtRegUserName.Text);
+			myCommand.Parameters.Add("@userID",txtRegUserName.Text.Trim());
 			
 
 			try
@@ -164,7 +164,7 @@ namespace QuareRel
 				 
 				Response.Write("<script language='javascript'> alert('注册成功') </script>");
 				
-				 Session["loginName"]=txtRegUserName.Text;
+				 Session["loginName"]=txtRegUserName.Text.Trim();
 						
 				Response.Redirect("default.aspx");
 						 

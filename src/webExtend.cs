@@ -51,8 +51,10 @@ namespace QuareRel
 		{
 			try
 			{ 
-				this.dgExtendList.DataSource=this.GetExtendInfo();
+				OleDbDataReader dr=this.GetExtendInfo();
+				this.dgExtendList.DataSource=dr;
 				this.dgExtendList.DataBind();
+				dr.Close();//关闭读取器，同时关闭其连接
 			}
 			catch(Exception ee)
 			{

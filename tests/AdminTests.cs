@@ -22,6 +22,22 @@ public class AdminTests
 		Assert.Contains("alert('请确认输入的账号和密码正确')", wrong.Html);
 	}
 
+	[Theory]
+	[InlineData("fenvoVik/adminDomain.aspx")]
+	[InlineData("fenvoVik/adminDomainEdit.aspx?ID=1")]
+	[InlineData("fenvoVik/adminDomainManage.aspx")]
+	[InlineData("fenvoVik/adminNew.aspx")]
+	[InlineData("fenvoVik/adminNewManage.aspx")]
+	[InlineData("fenvoVik/inportMoney.aspx")]
+	[InlineData("fenvoVik/manageQuestions.aspx")]
+	[InlineData("fenvoVik/replay.aspx?id=1")]
+	public void AGuestIsSentToTheAdminLogIn(string page)
+	{
+		var browser = new Browser();
+		browser.Get(page);
+		Assert.EndsWith("/adminDefault.aspx", browser.Url.AbsolutePath);
+	}
+
 	static void AddNews(Browser admin, string title)
 	{
 		admin.Get("fenvoVik/adminNew.aspx");
@@ -91,6 +107,15 @@ public class AdminTests
 		Assert.Contains("alert('不是图型文件')", admin.Html);
 		Assert.DoesNotContain("src=\"notes.txt\"", admin.Html);
 		Assert.Equal(HttpStatusCode.NotFound, admin.Status("zkUpFile/notes.txt"));
+
+		// a text file whose request claims an image type, on the add and the edit page
+		foreach (var page in new[] { "fenvoVik/adminDomain.aspx", "fenvoVik/adminDomainEdit.aspx?ID=1" })
+		{
+			admin.Get(page);
+			admin.Upload("upImgFile", "readme.txt", "image/png", Encoding.UTF8.GetBytes("text"), ("btnUpLoad", "x"));
+			Assert.Contains("alert('不是图型文件')", admin.Html);
+			Assert.Equal(HttpStatusCode.NotFound, admin.Status("zkUpFile/readme.txt"));
+		}
 	}
 
 	static void ImageShowsOnDetail(Browser admin, string id, string name)
@@ -144,13 +169,16 @@ public class AdminTests
 	{
 		var orderId = CustomerOrder(out var name);
 		var admin = Browser.Admin();
-		admin.Get("fenvoVik/adminOrder.aspx");
-		admin.Click("btnAllOrder");
+		admin.Get("fenvoVik/adminOrder.aspx"); // today's orders
 		Assert.Contains(orderId + " " + name + " 企业邮局 20 用户 企业邮局 1500", admin.Text);
 		Assert.Contains("href='orderDetail.aspx?orderid=" + orderId + "&amp;type=企业邮局'", admin.Html);
+		admin.Click("btnAllOrder");
+		Assert.Contains(orderId + " " + name + " 企业邮局 20 用户 企业邮局 1500", admin.Text);
+		Assert.Contains("100 demo .com 国际域名 域名注册 60", admin.Text);
 		admin.Get("fenvoVik/adminOrderInfo.aspx");
 		admin.Command("订单号 " + orderId + " 会员 " + name, "选择");
-		Assert.Contains("订单号 " + orderId + " 会员 " + name, admin.Text);
+		Assert.EndsWith("/orderDetail.aspx", admin.Url.AbsolutePath);
+		Assert.Contains("订单号： " + orderId + " 产品： 企业邮局 20 用户 会员： " + name, admin.Text);
 	}
 
 	[Fact]
@@ -180,16 +208,23 @@ public class AdminTests
 	public void ATopUpIsSeenByTheCustomer()
 	{
 		Browser.SignUp(out var name);
+		Browser.SignUp(out var other);
 		var admin = Browser.Admin();
 		admin.Get("fenvoVik/inportMoney.aspx");
 		admin.Post(("txtUserID", name), ("btnQueery", "x"));
 		Assert.Contains("会员： " + name + " 余额： 0", admin.Text);
-		admin.Post(("txtMoney", "700"), ("cbType", "add"), ("__EVENTTARGET", "cbType"));
-		admin.Click("btnImportMoney");
+		admin.Post(("cbType", "add"), ("__EVENTTARGET", "cbType")); // the operation before the amount
+		var second = Browser.Admin(); // meanwhile another admin chooses an amount for another customer
+		second.Get("fenvoVik/inportMoney.aspx");
+		second.Post(("txtUserID", other), ("btnQueery", "x"));
+		second.Post(("txtMoney", "50"), ("cbType", "add"), ("__EVENTTARGET", "cbType"));
+		admin.Post(("txtMoney", "700"), ("btnImportMoney", "x"));
 		Assert.Contains("更改后余额： 700", admin.Text);
 		admin.Post(("txtMoney", "200"), ("cbType", "sub"), ("__EVENTTARGET", "cbType"));
 		admin.Click("btnImportMoney");
 		Assert.Contains("余额： 500", admin.Text);
+		admin.Post(("txtMoney", "100"), ("cbType", ""), ("btnImportMoney", "x")); // no operation chosen
+		Assert.Contains("style=\"color:Red;\">请选择操作", admin.Html);
 		Assert.Contains("余额： 500", Browser.LogIn(name, "pw1").Text);
 	}
 
@@ -241,6 +276,7 @@ public class AdminTests
 	{
 		var admin = Browser.Admin();
 		admin.Get("fenvoVik/adminModifyPwd.aspx");
+		new Browser().Get("fenvoVik/adminModifyPwd.aspx"); // a visitor opens the page meanwhile
 		admin.Post(("txtOldPwd", "wrong"), ("txtNewPwd", "next"), ("btnModifyPwd", "x"));
 		Assert.Contains("alert('请确认旧密码')", admin.Html);
 		admin.Post(("txtOldPwd", "admin"), ("txtNewPwd", "next"), ("btnModifyPwd", "x"));

@@ -34,6 +34,7 @@ public class CustomerPagesTests
 		var browser = new Browser();
 		browser.Get("detail.aspx?proid=4");
 		Assert.Contains("编号： 4 名称： 商务型虚拟主机 类型： 虚拟主机 价格： 800", browser.Text);
+		Assert.Contains("说明： 1G 空间 独立 IP 赠送 100M 数据库", browser.Text);
 		foreach (var part in new[] { "1G 空间", "独立 IP", "赠送 100M 数据库" })
 			Assert.Contains("<li>" + part, browser.Html);
 	}
@@ -53,6 +54,8 @@ public class CustomerPagesTests
 		var browser = Browser.SignUp(out var name);
 		browser.Get("manageUserBank.aspx");
 		Assert.Equal("张三", browser.Value("txtUserName"));
+		browser.Post(("txtMoney", ""), ("txtDate", "2026-12-10"), ("txtSendType", "工商银行"), ("btnSubmit", "x"));
+		Assert.Contains("alert('请输入正确的金额')", browser.Html);
 		browser.Post(("txtMoney", "300"), ("txtDate", "2026-12-10"), ("txtSendType", "工商银行"), ("btnSubmit", "x"));
 		Assert.Contains("alert('提交成功')", browser.Html);
 		Assert.Equal("", browser.Value("txtMoney"));
@@ -65,13 +68,13 @@ public class CustomerPagesTests
 		var browser = Browser.SignUp(out var name);
 		browser.Get("manageUserInfo.aspx");
 		browser.Post(("txtuserPwd", "new2"), ("txtuserPwd1", "new2"), ("txtAddress", "杭州"), ("txtTel", "0571"),
-			("txtQq", "999"), ("cbProvince", "浙江"), ("btnModUserInfo", "x"));
+			("txtQq", "999"), ("cbProvince", "浙江"), ("txtEmail", name + "@new.example.com"), ("btnModUserInfo", "x"));
 		Assert.Contains("alert ('修改成功')", browser.Html);
 		Assert.EndsWith("/userCenter.aspx", Browser.LogIn(name, "new2").Url.AbsolutePath);
 		Assert.EndsWith("/loginIn.aspx", Browser.LogIn(name, "pw1").Url.AbsolutePath);
 		var admin = Browser.Admin();
 		admin.Get("fenvoVik/manageUser.aspx");
-		Assert.Contains(name + " 浙江", admin.Text);
+		Assert.Contains(name + " 浙江 " + name + "@new.example.com", admin.Text);
 	}
 
 	[Fact]
@@ -81,8 +84,9 @@ public class CustomerPagesTests
 		browser.Get("manageUserProblem.aspx");
 		browser.Post(("txtEmail", name + "@example.com"), ("txtProblem", "问题" + name), ("btnSubmit", "x"));
 		Assert.Contains("alert('发送成功')", browser.Html);
-		browser.Get("fenvoVik/manageQuestions.aspx");
-		Assert.Contains("问题" + name, browser.Text);
+		var admin = Browser.Admin();
+		admin.Get("fenvoVik/manageQuestions.aspx");
+		Assert.Contains("问题" + name, admin.Text);
 	}
 
 	[Fact]

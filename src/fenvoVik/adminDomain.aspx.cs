@@ -39,6 +39,8 @@ namespace QuareRel.fenvoVik
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["admin"].ToString()=="")
+				Response.Redirect("../adminDefault.aspx");
 			if (!(this.Page.IsPostBack))
 				this.ViewState["postFileName"] = "";
 			
@@ -82,10 +84,16 @@ namespace QuareRel.fenvoVik
 			mycmd.Parameters.Add("@dnsPrice",txtDnsPrice.Text);
 			mycmd.Parameters.Add("@dnsImage",imgPostImg.ImageUrl.ToString());
 			mycon.Open();
-			mycmd.ExecuteNonQuery();
-			clearTextBox();
-			mycon.Close();
-			mycon.Dispose();//放弃数据连接
+			try
+			{
+				mycmd.ExecuteNonQuery();
+				clearTextBox();
+			}
+			finally
+			{
+				mycon.Close();
+				mycon.Dispose();//放弃数据连接
+			}
 			
 		}
 
@@ -107,7 +115,7 @@ namespace QuareRel.fenvoVik
 					fileName=this.upImgFile.PostedFile.FileName.Trim();
 					type=this.upImgFile.PostedFile.ContentType;
 					fileLength=this.upImgFile.PostedFile.ContentLength;
-					if( type.Substring(0,5)!="image")//检测文件类型是不是图片类型
+					if( type.Substring(0,5)!="image" || !System.Text.RegularExpressions.Regex.IsMatch(fileName,@"\.(gif|jpe?g|png|bmp)$",System.Text.RegularExpressions.RegexOptions.IgnoreCase))//检测文件类型和扩展名是不是图片类型
 					{
 						ShowErrMsg("不是图型文件");return;
 					}

@@ -32,6 +32,8 @@ namespace QuareRel.fenvoVik
 		
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["admin"].ToString()=="")
+				Response.Redirect("../adminDefault.aspx");
 			if(!this.Page.IsPostBack)
 			{
 				int ID=int.Parse(Request.QueryString["ID"]);
@@ -145,7 +147,7 @@ namespace QuareRel.fenvoVik
 					fileName=this.upImgFile.PostedFile.FileName.Trim();
 					type=this.upImgFile.PostedFile.ContentType;
 					fileLength=this.upImgFile.PostedFile.ContentLength;
-					if( type.Substring(0,5)!="image")//检测文件类型是不是图片类型
+					if( type.Substring(0,5)!="image" || !System.Text.RegularExpressions.Regex.IsMatch(fileName,@"\.(gif|jpe?g|png|bmp)$",System.Text.RegularExpressions.RegexOptions.IgnoreCase))//检测文件类型和扩展名是不是图片类型
 					{
 						ShowErrMsg("不是图型文件");return;
 					}

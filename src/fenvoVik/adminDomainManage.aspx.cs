@@ -15,6 +15,8 @@ namespace QuareRel.fenvoVik
 		protected System.Web.UI.WebControls.DataGrid dgDomainList;
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["admin"].ToString()=="")
+				Response.Redirect("../adminDefault.aspx");
 			if (!this.Page.IsPostBack)
 				bindDomainInfo();		
 		}

@@ -20,7 +20,7 @@ namespace QuareRel.fenvoVik
 		protected System.Web.UI.WebControls.Button btnModifyPwd;
 		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
 		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator2;
-		private static string userid;
+		private string userid;
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -52,6 +52,7 @@ namespace QuareRel.fenvoVik
 		//修改密码
 		private void btnModifyPwd_Click(object sender, System.EventArgs e)
 		{
+			userid=Session["admin"].ToString();//本次请求的管理员
 			//验证旧密码
 			string oldpwd=EncryptPwd(txtOldPwd.Text);
 			string strUpdate="update admin set userPassword =@oldpwd where userName=@admin";

@@ -14,9 +14,11 @@ namespace QuareRel.fenvoVik
 		private static string connStr="Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+System.Web.HttpContext.Current.Server.MapPath(System.Configuration.ConfigurationSettings.AppSettings["zkData"]);
 
 		protected System.Web.UI.WebControls.DataGrid dgNewList;
-		private static string id="";
+		private string id="";
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["admin"].ToString()=="")
+				Response.Redirect("../adminDefault.aspx");
 			if(!this.Page.IsPostBack)
 					newBind();
 			

@@ -33,9 +33,10 @@ namespace QuareRel.fenvoVik
 		private void BindOrder()
 		{
 			string newDate=System.DateTime.Now.ToShortDateString();
-			string strSelect="select * from orderShop where buyTime="+newDate;
+			string strSelect="select * from orderShop where buyTime=@buyTime";
 			OleDbConnection myConn=new OleDbConnection(connStr);
 			OleDbDataAdapter myAdapter=new OleDbDataAdapter(strSelect,myConn);
+			myAdapter.SelectCommand.Parameters.Add("@buyTime",newDate);
 			DataSet ds=new DataSet("ds");
 			try
 			{

@@ -96,7 +96,9 @@ namespace QuareRel.fenvoVik
 				try
 				{
 					objConn.Open();
-					cmd.ExecuteNonQuery();
+					OleDbDataReader dr=cmd.ExecuteReader();
+					if(dr.Read())//转到该订单的详细信息
+						Response.Redirect("orderDetail.aspx?orderid="+orderid+"&type="+Server.UrlEncode(dr["serverType"].ToString()));
 
 				}
 				catch(Exception err)

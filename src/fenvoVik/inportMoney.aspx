@@ -11,7 +11,8 @@
 	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="txtMoney" ErrorMessage="请输入金额" /><br>
 	操作：<asp:DropDownList id="cbType" runat="server" AutoPostBack="true">
 		<asp:ListItem Value="">请选择</asp:ListItem><asp:ListItem Value="add">增加金额</asp:ListItem><asp:ListItem Value="sub">减少金额</asp:ListItem>
-	</asp:DropDownList><br>
+	</asp:DropDownList>
+	<asp:RequiredFieldValidator runat="server" ControlToValidate="cbType" ErrorMessage="请选择操作" /><br>
 	<asp:Button id="btnImportMoney" runat="server" Text="确认" />
 	更改后余额：<asp:Label id="Label1" runat="server" />
 </asp:Panel>

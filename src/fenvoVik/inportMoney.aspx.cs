@@ -21,10 +21,12 @@ namespace QuareRel.fenvoVik
 		protected System.Web.UI.WebControls.Label lbMoney;
 		protected System.Web.UI.WebControls.Label Label1;
 		protected System.Web.UI.WebControls.Label lbUserName;
-		static int money;
+		int money;
 		
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["admin"].ToString()=="")
+				Response.Redirect("../adminDefault.aspx");
 			if((!Page.IsPostBack)&&(Session["admin"].ToString()!=""))//如果是后台管理员请求，面板不可见
 			{
 				admin=Session["admin"].ToString();
@@ -50,7 +52,6 @@ namespace QuareRel.fenvoVik
 		{    
 			this.btnQueery.Click += new System.EventHandler(this.btnQueery_Click);
 			this.btnImportMoney.Click += new System.EventHandler(this.btnImportMoney_Click);
-			this.cbType.SelectedIndexChanged += new System.EventHandler(this.cbType_SelectedIndexChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 
@@ -120,6 +121,7 @@ namespace QuareRel.fenvoVik
 		{
 			if(Page.IsValid)
 			{
+				cbType_SelectedIndexChanged(sender,e);//按确认时的金额和操作算出更改后余额
 				string sql="update users set allMoney=@money where userID=@userid";
 				OleDbConnection objConn=new OleDbConnection(connStr);
 				OleDbCommand cmd=new OleDbCommand(sql,objConn);

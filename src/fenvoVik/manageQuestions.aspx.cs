@@ -16,6 +16,8 @@ namespace QuareRel.fenvoVik
 		
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["admin"].ToString()=="")
+				Response.Redirect("../adminDefault.aspx");
 			BindProblem();
 			BindReplay();
 		}

@@ -18,6 +18,8 @@ namespace QuareRel.fenvoVik
 		int id;
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["admin"].ToString()=="")
+				Response.Redirect("../adminDefault.aspx");
 			if(!Page.IsPostBack)
 			{
 				id=int.Parse(Request.QueryString["id"].ToString());
@@ -98,8 +100,8 @@ namespace QuareRel.fenvoVik
 			{
 				objConn.Open();
 				cmd.ExecuteNonQuery();
-				Response.Write("<script language='javacript'> alert('确认回复') </script>");
-				Response.Write("javascript:window.close();");
+				Response.Write("<script language='javascript'> alert('确认回复') </script>");
+				Response.Write("<script language='javascript'>window.close();</script>");
 
 			}
 			catch(Exception err)
@@ -115,7 +117,7 @@ namespace QuareRel.fenvoVik
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			Response.Write("<script language='javacript'> alert('确认回复') </script>");
+			Response.Write("<script language='javascript'> alert('确认回复') </script>");
 		}
 
 	}

@@ -29,6 +29,9 @@ create table orderShop (
 	proPrice integer default 0, buyTime text, cusMoney integer default 0, subMoney boolean default 0,
 	proCount integer default 0, kt boolean default 0,
 	proMoney integer generated always as (proPrice));
+-- dealCart binds subMoney as the text True/False, which Jet stores as a yes/no value: so does this trigger
+create trigger orderShopSubMoney after insert on orderShop when typeof(new.subMoney)='text'
+begin update orderShop set subMoney=(new.subMoney='True') where ID=new.ID; end;
 
 create table bank (
 	ID integer primary key autoincrement,

@@ -24,7 +24,7 @@ namespace QuareRel
 		private bool submoney=true;
 		private int proMoney;
 
-		private void Page_Load(object s0ender, System.EventArgs e)
+		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
             if (!this.Page.IsPostBack)

@@ -102,11 +102,11 @@ namespace QuareRel.fenvoVik
 		/// <summary>
 		/// 检测旧密码
 		/// </summary>
-		/// <param name="newpwd">新密码</param>
+		/// <param name="oldpwd">旧密码</param>
 		/// <returns></returns>
-		private bool Detect(string newpwd)
+		private bool Detect(string oldpwd)
 		{
-			string oldPwd="";
+			string savedPwd="";
 			string strSelect="select userPassword from admin where userName=@userid";
 			OleDbConnection myConn=new OleDbConnection(connStr);
 			OleDbCommand myCmd=new OleDbCommand(strSelect,myConn);
@@ -115,10 +115,10 @@ namespace QuareRel.fenvoVik
 			OleDbDataReader myReader=myCmd.ExecuteReader();
 			while(myReader.Read())
 			{
-				oldPwd=myReader["userPassword"].ToString();
+				savedPwd=myReader["userPassword"].ToString();
 			}
 			myConn.Close();
-			if(newpwd!=oldPwd)
+			if(oldpwd!=savedPwd)
 				return false;
 			else
 				return true;

@@ -53,7 +53,7 @@ namespace QuareRel.fenvoVik
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		//功能：根据用户号id绑定订单页面
-		private void BindOrder(string useid)
+		private void BindOrder(string userid)
 		{
 			
 			//定义连接数据库，取值字段、将值填充到数据集的数据库字符串

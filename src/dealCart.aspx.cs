@@ -276,13 +276,13 @@ namespace QuareRel
 			OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access		
 			OleDbCommand cmmd= new OleDbCommand(SQLstr,Conn);
 			cmmd.Parameters.Add("@orderID",orderid.ToString());
-			cmmd.Parameters.Add("@cusID",Convert.ToString((object)userid));
-			cmmd.Parameters.Add("@proID",Convert.ToString((object)proid));
-			cmmd.Parameters.Add("@proName",Convert.ToString((object)proname));
-			cmmd.Parameters.Add("@serverType",Convert.ToString((object)servertype));
+			cmmd.Parameters.Add("@cusID",userid);
+			cmmd.Parameters.Add("@proID",proid);
+			cmmd.Parameters.Add("@proName",proname);
+			cmmd.Parameters.Add("@serverType",servertype);
 			cmmd.Parameters.Add("@useDate",usedate.ToString());
 			cmmd.Parameters.Add("@proPrice",proprice.ToString());
-			cmmd.Parameters.Add("@buyTime",Convert.ToString((object)buytime));
+			cmmd.Parameters.Add("@buyTime",buytime);
 			cmmd.Parameters.Add("@cusMoney",cusmoney.ToString());
 			cmmd.Parameters.Add("@subMoney",submoney.ToString());
 			cmmd.Parameters.Add("@proCount",procount.ToString());

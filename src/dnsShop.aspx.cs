@@ -142,12 +142,12 @@ namespace QuareRel
 			OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access		
 			OleDbCommand cmmd= new OleDbCommand(SQLstr,Conn);
 			cmmd.Parameters.Add("@proID",proID);
-			cmmd.Parameters.Add("@proName",Convert.ToString((object)cbDnsType.SelectedItem.Text));
+			cmmd.Parameters.Add("@proName",cbDnsType.SelectedItem.Text);
 			cmmd.Parameters.Add("@dnsName",txtDnsName.Text);
 			cmmd.Parameters.Add("@proCount","1");
 			cmmd.Parameters.Add("@proPrice",proPrice.ToString());
-			cmmd.Parameters.Add("@serverType",Convert.ToString((object)serverType));
-			cmmd.Parameters.Add("@useDate",Convert.ToString((object)cbUseYears.SelectedValue));
+			cmmd.Parameters.Add("@serverType",serverType);
+			cmmd.Parameters.Add("@useDate",cbUseYears.SelectedValue);
 			cmmd.Parameters.Add("@cusID",Session["loginName"].ToString());
 			cmmd.Parameters.Add("@cusName",txtEngName.Text);
 			cmmd.Parameters.Add("@cusContry",txtContry.Text);

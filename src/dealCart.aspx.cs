@@ -269,8 +269,7 @@ namespace QuareRel
 		}
 		private void AddToOrder()
 		{
-			int orderid=0;
-			orderid=CreateOrderID();
+			int orderid=CreateOrderID();
 			buytime=System.DateTime.Now.ToShortDateString();
 			string SQLstr="insert into orderShop(orderID,cusID,proID,proName,serverType,useDate,proPrice,buyTime,cusMoney,subMoney,proCount) values(@orderID,@cusID,@proID,@proName,@serverType,@useDate,@proPrice,@buyTime,@cusMoney,@subMoney,@proCount)";
 			OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access		

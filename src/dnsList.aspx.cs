@@ -41,14 +41,12 @@ namespace QuareRel
 		{
 			try
 			{
-				string sqlStr;
 				OleDbConnection conn = new OleDbConnection(connStr);
-				sqlStr="select *from dnsInfo where dnstype=@dnsTypeName";
+				string sqlStr="select *from dnsInfo where dnstype=@dnsTypeName";
 				OleDbCommand cmmd=new OleDbCommand(sqlStr,conn);
 				cmmd.Parameters.Add("@dnsTypeName","域名注册");
 				conn.Open();
-				OleDbDataReader dr=cmmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
-				return dr;
+				return cmmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
 			}
 			catch(Exception ex)
 			{

@@ -53,9 +53,7 @@ namespace QuareRel
 				OleDbCommand selectCmd=new OleDbCommand(selectStr,conn);
 				selectCmd.Parameters.Add("@dnsTypeName","虚拟主机");
 				conn.Open();
-				OleDbDataReader dr=selectCmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-				return dr;
+				return selectCmd.ExecuteReader(CommandBehavior.CloseConnection);
 			}
 			catch(Exception E)
 			{

@@ -103,9 +103,7 @@ namespace QuareRel
 
 		private string EncryptPwd(string password)
 		{
-			string s = "";
-			s = FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5"); 
-			return s;
+			return FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5");
 		}
 
 		#region Web 窗体设计器生成的代码
@@ -132,8 +130,7 @@ namespace QuareRel
 		
 		private void btnLogin_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
-			string password="";
-			password = EncryptPwd(txtPassword.Text);
+			string password = EncryptPwd(txtPassword.Text);
 			string SQLstr="select userID from users where userID=@userID and userPwd=@userPwd";
 			OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access		
 			OleDbCommand Comm= new OleDbCommand(SQLstr,Conn);

@@ -162,8 +162,7 @@ namespace QuareRel
 			{
 				command.ExecuteNonQuery();
 				
-				OleDbDataReader myReader;
-				myReader=command.ExecuteReader();
+				OleDbDataReader myReader=command.ExecuteReader();
 				//从DataReader中取得数据
 				if(myReader.Read())
 				{

@@ -52,16 +52,12 @@ namespace QuareRel
 		{
 			try
 			{
-				OleDbDataReader dr;
-				
 				OleDbConnection conn=new OleDbConnection(_connStr);
 				string selectStr="select *from dnsInfo where dnstype=@dnsTypeName";
 				OleDbCommand selectCmd=new OleDbCommand(selectStr,conn);
 				selectCmd.Parameters.Add("@dnsTypeName","企业邮局");
 				conn.Open();
-				dr=selectCmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-				return dr;
+				return selectCmd.ExecuteReader(CommandBehavior.CloseConnection);
 			}
 			catch(Exception E)
 			{

@@ -125,18 +125,12 @@ namespace QuareRel
 
 		private string EncryptPwd(string password)
 		{
-		
-		 string pwd="";
-		
-		 pwd=FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5");
-			return pwd;
-		
+			return FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5");
 	   }
 
         private void btnRegPost_Click(object sender, System.EventArgs e)
         {
-		   string userPwd="";
-		         userPwd=this.EncryptPwd(txtuserPwd.Text);
+		   string userPwd=this.EncryptPwd(txtuserPwd.Text);
 			
 			     if(Page.IsValid)//当所有验证控件全部通过客户端验证
 					{

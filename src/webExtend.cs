@@ -72,9 +72,7 @@ namespace QuareRel
 				OleDbCommand myCommand=new OleDbCommand(testSql,myConnection);
 				myCommand.Parameters.Add("@dnsTypeName","网站推广");
 				myConnection.Open();
-				OleDbDataReader myReader;
-				myReader=myCommand.ExecuteReader (CommandBehavior .CloseConnection );
-				return myReader;
+				return myCommand.ExecuteReader (CommandBehavior .CloseConnection );
 				
 			}
 			catch(Exception ee)

@@ -57,14 +57,11 @@ namespace QuareRel.fenvoVik
 
 		private string EncryptPwd(string password)
 		{
-			string s = "";
-			s = FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5"); 
-			return s;
+			return FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5");
 		}
 		private void btnLogin_Click(object sender, System.EventArgs e)
 		{
-			string sPassword;
-			sPassword=EncryptPwd(txtAdminPwd.Text);
+			string sPassword=EncryptPwd(txtAdminPwd.Text);
 
 			string SQLstr="select ID from admin where userName=@userName and userPassword=@userPassword";
 			OleDbConnection Conn=new OleDbConnection(connStr);	//连接到access		

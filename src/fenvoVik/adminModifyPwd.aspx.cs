@@ -94,9 +94,7 @@ namespace QuareRel.fenvoVik
 		/// <returns></returns>
 		private string  EncryptPwd(string password)
 		{
-			string getPwd="";
-			getPwd=System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5");
-			return getPwd;
+			return System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5");
 
 		}
 		/// <summary>

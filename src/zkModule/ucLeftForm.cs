@@ -109,8 +109,7 @@ namespace QuareRel.zkModule
 		}
 		private void GetUser1(string userid)
 		{
-			bool submoney;
-			submoney=true;
+			bool submoney=true;
 			string testSql="select sum(proPrice) from dnsShop where  subMoney=@submoney and userID=@userid";
 						OleDbConnection myConnection=new OleDbConnection(connStr);
 						OleDbCommand myCommand=new OleDbCommand(testSql,myConnection);
@@ -135,10 +134,7 @@ namespace QuareRel.zkModule
 
     private string EncryptPwd(string password)
      {
-        string pwd="";
-		
-		 pwd=System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5");
-		return pwd;
+		return System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(password,"MD5");
 		   }
       private void createCookie()
 		{
@@ -178,8 +174,7 @@ namespace QuareRel.zkModule
 
 		private void txtLogin_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
-			string pwd="";
-			pwd=this.EncryptPwd(txtUserPwd.Text);
+			string pwd=this.EncryptPwd(txtUserPwd.Text);
 		
 			string testSql="select * from users where userID = @userID and userPwd = @userPwd";
 			

@@ -130,7 +130,6 @@ namespace QuareRel.fenvoVik
 					DeleteNews(dgNewList.Items[i].Cells[1].Text.Trim());
 				}
 			}
-				 string strDelete= sb.ToString();
 				 id=sb.ToString();
 			try
 			{

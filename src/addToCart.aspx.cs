@@ -25,7 +25,7 @@ namespace QuareRel
 				{
 					userid=Session["loginName"].ToString();//将用户的登录名赋给id值
 					
-					GetUser1(userid);//绑定总的闲置金额
+					GetUnpaidMoney(userid);//绑定总的闲置金额
 				
 					CartListBind(userid);//绑定服务列表
 				}
@@ -105,7 +105,7 @@ namespace QuareRel
 		}
 
 		//查找还未付款的服务的值，就是列表中列出的值之和
-		private void GetUser1(string userid)
+		private void GetUnpaidMoney(string userid)
 		{
 			string sql="select sum(proPrice) from dnsShop where  subMoney=@submoney and userID=@userid";
 			OleDbConnection objConn=new OleDbConnection(connStr);

@@ -41,8 +41,8 @@ namespace QuareRel.zkModule
 			   lbUserName.Text=Session["loginName"].ToString();
          	   userID=Session["loginName"].ToString();
            getUserInfo();
-		   GetUser(userID);
-          	 GetUser1(userID);
+		   GetAllMoney(userID);
+          	 GetPaidMoney(userID);
           	plReg.Visible=false;
 			plUserInfo.Visible=true;
 			plUserManage.Visible=true;
@@ -86,7 +86,7 @@ namespace QuareRel.zkModule
 			}
 
 		}
-		private void GetUser(string userid)
+		private void GetAllMoney(string userid)
 		{
 			string testSql="select sum( proPrice) from dnsShop where userID=@userid";
 						OleDbConnection myConnection=new OleDbConnection(connStr);
@@ -107,7 +107,7 @@ namespace QuareRel.zkModule
 						 myConnection.Close();
 						}
 		}
-		private void GetUser1(string userid)
+		private void GetPaidMoney(string userid)
 		{
 			bool submoney=true;
 			string testSql="select sum(proPrice) from dnsShop where  subMoney=@submoney and userID=@userid";
